@@ -22,16 +22,14 @@ namespace ScriptCapture
             db.DatabaseOptions.AnsiNullsEnabled = true;
             db.DatabaseOptions.RecoveryModel = RecoveryModel.Simple;
 
+            // Options set above are included in this CREATE DATABASE script.
+            db.Create();
+
             // just add a table creation script to the SqlExecutionModes.CaptureSql output
             Table t = new Table(db, "Customers");
             Column c = new Column(t, "Name", DataType.NVarCharMax);
             t.Columns.Add(c);
-            // The table's script is captured ahead of the database's, because the capture keeps
-            // statements in call order.
             t.Create();
-
-            // Options set above are included in this CREATE DATABASE script.
-            db.Create();
 
             DatabaseRole role = new DatabaseRole(db, "Manage");
             role.Create();

@@ -1,7 +1,7 @@
-USE [Test9999]
-CREATE TABLE [dbo].[Customers]([Name] nvarchar(max))
 CREATE DATABASE [Test9999]
 ALTER DATABASE [Test9999] SET ANSI_NULLS ON
 ALTER DATABASE [Test9999] SET RECOVERY SIMPLE
+USE [Test9999]
+CREATE TABLE [dbo].[Customers]([Name] nvarchar(max))
 USE [Test9999]
 CREATE ROLE [Manage]
